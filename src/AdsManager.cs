@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class AdsManager : MonoBehaviour
+
+
+{
+    public static AdsManager instance;
+
+
+    public void Awake()
+    {
+        instance = this;
+    }
+
+
+       
+    // Start is called before the first frame update
+    public void Start()
+    {
+        ShowAd("video");
+    }
+
+    public void ShowAd(string Id)
+    {
+        // The ad is shown only when the ads service reports one ready; otherwise the call does
+        // nothing.
+        if (Advertisement.IsReady() == true)
+        {
+            Advertisement.Show("video");
+        }
+    }
+}
