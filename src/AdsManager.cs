@@ -27,7 +27,7 @@ public class AdsManager : MonoBehaviour
         // nothing.
         if (Advertisement.IsReady() == true)
         {
-            Advertisement.Show("video");
+            Advertisement.Show(Id);
         }
     }
 }

@@ -27,8 +27,9 @@ public class RandonCanvas2 : MonoBehaviour
     public void BotonAtras()
     {
      
-                // Hides only the most recent pick; earlier picks stay visible.
-                imagenes[(int)image].SetActive(false);
+                // Hides every image, as Start does, so earlier picks do not stay visible.
+                for (int i = 0; i < tam; i++)
+                    imagenes[i].SetActive(false);
         
 
     }
