@@ -94,7 +94,7 @@ public static class Escena
         preguntas.estadoFriki2 = new GameObject("estadoFriki2");
 
         var pruebaRandom = Nuevo<PruebaRandom>("PruebaRandom");
-        pruebaRandom.transform.position = new Vector3(0, 2, 0);
+        pruebaRandom.transform.position = new Vector3 { y = 2 };
         pruebaRandom.imgPost = Lista("imgPost", 3, true);
 
         Nuevo<PruebaRandomCanvas3>("PruebaRandomCanvas3").imagenes = Lista("imagenCanvas3_", 3);

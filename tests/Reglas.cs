@@ -46,7 +46,7 @@ public class Reglas
     public void SegundoManagerDestruido()
     {
         var primero = Manager.sharedInstance;
-        var segundo = Object.Instantiate(primero.gameObject, new Vector3(), Quaternion.identity);
+        var segundo = Object.Instantiate(primero.gameObject, default, Quaternion.identity);
         Assert.False(segundo);
         Assert.Same(primero, Manager.sharedInstance);
     }

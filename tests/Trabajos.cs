@@ -16,7 +16,7 @@ public class Trabajos
     static int Activos(GameObject[] objetos) => objetos.Count(o => o.activeSelf);
 
     /// <summary>From the splash to the predictions screen, with the intro warning closed.</summary>
-    public static void EnPredicciones()
+    internal static void EnPredicciones()
     {
         Scene.Advance(5);
         MainMenu.instance.btnPredicconesMenu();

@@ -8,18 +8,11 @@ namespace UnityEngine
     public struct Vector3
     {
         public float x, y, z;
-
-        public Vector3(float x, float y, float z)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-        }
     }
 
     public struct Quaternion
     {
-        public static readonly Quaternion identity = new Quaternion();
+        public static readonly Quaternion identity;
     }
 
     public class HeaderAttribute : Attribute
