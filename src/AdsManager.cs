@@ -23,9 +23,9 @@ public class AdsManager : MonoBehaviour
 
     public void ShowAd(string Id)
     {
-        // The ad is shown only when the ads service reports one ready; otherwise the call does
+        // The ad is shown only when the ads service reports this placement ready; otherwise the call does
         // nothing.
-        if (Advertisement.IsReady() == true)
+        if (Advertisement.IsReady(Id) == true)
         {
             Advertisement.Show(Id);
         }

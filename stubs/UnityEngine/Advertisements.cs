@@ -10,7 +10,7 @@ namespace UnityEngine.Advertisements
         public static bool ready = true;
         public static readonly List<string> shown = new List<string>();
 
-        public static bool IsReady() => ready;
+        public static bool IsReady(string placementId) => ready;
 
         public static void Show(string placementId)
         {
