@@ -87,9 +87,7 @@ public class MenuPredicciones : MonoBehaviour
     {
         puntos++;
 
-        // The non-short-circuit & still evaluates both conditions, which is harmless because both
-        // are plain integer comparisons.
-        if (puntos == 15 & vidaAvisos == 4)
+        if (puntos == 15 && vidaAvisos == 4)
         {
            
             textoPredicciones.SetActive(false);
@@ -99,7 +97,7 @@ public class MenuPredicciones : MonoBehaviour
             puntos = 0;
             vidaAvisos = 3;
         }
-        else if(puntos == 15 & vidaAvisos == 3)
+        else if(puntos == 15 && vidaAvisos == 3)
         {
             
             textoPredicciones.SetActive(false);
